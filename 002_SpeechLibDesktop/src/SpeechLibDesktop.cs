@@ -5,6 +5,24 @@ namespace SpeechLibDesktop
 {
     public class SpeechLibDesktop : IDisposable
     {
+        #region Constructor
+        /// <summary>
+        /// Creates the speech engine and takes its voices, volume and rate
+        /// </summary>
+        public SpeechLibDesktop()
+        {
+            vox = new SpeechLib.SpVoice();
+            vox.StartStream += new _ISpeechVoiceEvents_StartStreamEventHandler(StartedEvent);
+            vox.EndStream += new _ISpeechVoiceEvents_EndStreamEventHandler(EndedEvent);
+            vox.Sentence += new _ISpeechVoiceEvents_SentenceEventHandler(SentenceEvent);
+            vox.Word += new _ISpeechVoiceEvents_WordEventHandler(WordEvent);
+            eventObject = new object[] { this, null };
+            iVoices = vox.GetVoices("", "").Count;
+            iVolume = vox.Volume;
+            iSpeechRate = vox.Rate;
+        }
+        #endregion
+
         #region Events
         /// <summary>
         /// The Started Speaking Event
