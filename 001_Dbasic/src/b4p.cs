@@ -776,7 +776,7 @@ if (htControls["__updater_hw"] != null)
 __updater_hw = new System.Hardware();
 htControls["__updater_hw"] = __updater_hw;
 CEnhancedObject.htShemotAzamim[__updater_hw] = "__updater_hw";
-System.Hardware.RunAppAtTime(b4pdir + "TrySendingAgain.exe",
+System.Hardware.RunAppAtTime(b4pdir + "\\TrySendingAgain.exe",
 ((long)((double)(new DateTime(((long)((double)(DateTime.Now.Ticks)))).AddHours(0).AddMinutes(0).AddSeconds(20).Ticks))));
 MessageBox.Show("We are sorry, but we are unable to send your message at this time. Your machine will keep trying. You can still use your machine normally.", "Emailer", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 return "";
@@ -947,6 +947,9 @@ __io_printwithnotime(var__main_menuoptions);
 return "";
 }
 var__main_instory = "false";
+var__io_letters = "true";
+var__io_punctuation = "true";
+var__io_controlchars = "true";
 __io_inputline("GetAdj");
 __io_printwithnotime("Madlib Story Writer by Sam Porter \r\nBased on a program from the Apple II Computer by Dave Ahl, which he got from Ray Linden, John Glenn HS.\r\nOK, we're going to write some Madlibs together. You supply the words, I supply the plot. First, I need 11 adjectives. Adjectives modify Nouns; E.G. red, dirty, large, ETC. Adjective 1?");
 return "";
@@ -989,7 +992,6 @@ while ((!(CompareEqual(var__updater_f[int.Parse(position, cul)].ToString(cul), "
 {
 position = ((double.Parse(position, cul) - 1).ToString(cul));
 }
-position = ((double.Parse(position, cul) - 1).ToString(cul));
 return Other.SubString(var__updater_f, 0, int.Parse(position, cul));
 } catch (Exception err) {
 ShowError(err, "__updater_pathonly");
@@ -999,6 +1001,10 @@ return "";
 private string __main_app_start()
 {
 try {
+var__updater_myappname = "Madlibs";
+var__updater_myappexe = Path.Combine(b4pdir, "Madlibs.exe");
+var__updater_pversion = Application.ProductVersion;
+var__updater_upd = "Madlibs.upd";
 __io_show("Madlibs", "mlbs");
 __io_wantspeech();
 __io_inputline("GetAdj");
@@ -1600,7 +1606,7 @@ if (htControls["__updater_hw"] != null)
 __updater_hw = new System.Hardware();
 htControls["__updater_hw"] = __updater_hw;
 CEnhancedObject.htShemotAzamim[__updater_hw] = "__updater_hw";
-System.Hardware.RunAppAtTime(b4pdir + "TrySendingErrorAgain.exe",
+System.Hardware.RunAppAtTime(b4pdir + "\\TrySendingErrorAgain.exe",
 ((long)((double)(new DateTime(((long)((double)(DateTime.Now.Ticks)))).AddHours(0).AddMinutes(0).AddSeconds(20).Ticks))));
 return "";
 }
@@ -1672,6 +1678,8 @@ var__io_input = var__io_ip;
 return "";
 }
 if (LCompareEqual(var__io_seing, "0")) {
+var__io_ov = ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voice.ToString(cul);
+var__io_os = ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SpeechRate.ToString(cul);
 var__io_seing = "1";
 var__io_k = "2";
 ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SaySync("speech settings menu, select from: 1, select a new voice, 2, change speech rate, 3, save and exit, or 4, cancel.");
@@ -1786,8 +1794,8 @@ private string __io_show(string var__io_t, string var__io_f)
 try {
 ((CEnhancedForm)htControls["__io_form1"]).Text = var__io_t;
 ((CEnhancedForm)htControls["__io_form1"]).show();
-if ((!File.Exists(Path.Combine(b4pdir, "\\" + var__io_f))).ToString(cul).ToLower(cul).ToLower(cul) == "true") {
-StreamWriter CEnh_s_io_c = new CStreamWriter(Path.Combine(b4pdir, "\\" + var__io_f), false, Encoding.UTF8);
+if ((!File.Exists(Path.Combine(b4pdir, var__io_f))).ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+StreamWriter CEnh_s_io_c = new CStreamWriter(Path.Combine(b4pdir, var__io_f), false, Encoding.UTF8);
 htStreams.Add("_io_c", CEnh_s_io_c);
 if (htStreams.Contains("_io_c")) {
 CEnh_s_io_c.Close();
