@@ -11,7 +11,7 @@ namespace HTTP
         public WebRequest(string url)
         {
             System.Uri uri = new System.Uri(url);
-            request = System.Net.WebRequest.Create(uri.Scheme + "://" + ServerSetting.Resolve(uri.Host, "HTTP") + uri.PathAndQuery);
+            request = System.Net.WebRequest.Create(uri.Scheme + "://" + ServerSetting.Resolve(uri.Authority, "HTTP") + uri.PathAndQuery);
         }
 
         /// <summary>
