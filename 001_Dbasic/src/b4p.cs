@@ -509,6 +509,16 @@ ShowError(err, "__emailer_cancelmessage_click");
 return "";
 }
 }
+private string __updater_closefeatures_click()
+{
+try {
+((CEnhancedForm)htControls["__updater_features"]).close();
+return "";
+} catch (Exception err) {
+ShowError(err, "__updater_closefeatures_click");
+return "";
+}
+}
 private string __io_mykey(string var__io_key)
 {
 try {
@@ -2067,6 +2077,7 @@ htSubs.Add("__main_getgirl", new del1(__main_getgirl));
 htSubs.Add("__updater_features_close", new del0(__updater_features_close));
 htSubs.Add("__io_mykey", new del1(__io_mykey));
 htSubs.Add("__emailer_cancelmessage_click", new del0(__emailer_cancelmessage_click));
+htSubs.Add("__updater_closefeatures_click", new del0(__updater_closefeatures_click));
 htSubs.Add("__io_inputline", new del1(__io_inputline));
 htSubs.Add("__io_form1_close", new del0(__io_form1_close));
 screenX = 238;

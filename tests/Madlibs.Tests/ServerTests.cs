@@ -90,8 +90,7 @@ namespace Madlibs.Tests
                 Assert.StartsWith("Madlibs version 2.0 is now available!", app.Press("Updater", "Yes"));
                 CEnhancedTextBox changes = app.Find<CEnhancedTextBox>("__updater_updates");
                 Assert.Equal("Better stories", app.Ui(() => changes.Text));
-                CEnhancedForm addendum = app.Find<CEnhancedForm>("__updater_features");
-                app.Post(() => addendum.Close());
+                app.Click("Close Addendum");
                 app.Press("Downloader", "Yes");
                 app.Press("Update!", "OK");
                 Assert.True(app.Ends());
