@@ -755,6 +755,10 @@ var__emailer_s = "false";
 var__emailer_cm = "false";
 var__emailer_textname = ((CEnhancedTextBox)htControls["__emailer_textbox2"]).Text;
 }
+else {
+var__emailer_cm = "false";
+var__emailer_usertext = ((CEnhancedTextBox)htControls["__emailer_textbox2"]).Text;
+}
 ((CEnhancedTextBox)htControls["__emailer_textbox2"]).multiline = bool.Parse("true".ToLower(cul));
 ((CEnhancedTextBox)htControls["__emailer_textbox1"]).Text = "Type in a message that you want RenraDex to see then activate the SEND option with the right soft-key or from the MenuBar on your unit. Don't forget to include an email address or phone number where we can reach you if you are asking us a question. The message can be as long as you like. To cancel, press the Left Soft-key, or select it from the MenuBar from your unit and activate it. To get back to this message, press TAB or Control+TAB.";
 StreamWriter CEnh_s_emailer_c = new CStreamWriter(Path.Combine(b4pdir, "m.txt"), true, Encoding.ASCII);
@@ -777,6 +781,7 @@ CEnhancedObject.htShemotAzamim[__updater_files] = "__updater_files";
 __updater_files.Open("server.example", "MESSAGE_FTP_USER", "MESSAGE_FTP_PASSWORD");
 __updater_files.PutFile(Path.Combine(b4pdir, "m.txt"), var__emailer_textname + ".txt");
 __updater_files.Close();
+System.IO.File.Delete(Path.Combine(b4pdir, "m.txt"));
 MessageBox.Show("Your message has been submitted. Thanks!", "Emailer", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
 ((CEnhancedForm)htControls["__emailer_form1"]).close();
 return "";
@@ -1215,6 +1220,10 @@ CEnhLocalRestore1 = localVars[1];
 CEnhLocalRestore0 = localVars[0];
 if (err__io_wantspeech == 1) {
 err__io_wantspeech = 0;
+if (htStreams.Contains("_io_aa")) {
+((StreamReader)htStreams["_io_aa"]).Close();
+htStreams.Remove("_io_aa");
+}
 return "";
 }
 }

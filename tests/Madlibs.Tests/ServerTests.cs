@@ -33,6 +33,12 @@ namespace Madlibs.Tests
                 Assert.StartsWith("Message written on ", server["Jane Doe.txt"]);
                 CEnhancedForm window = app.Find<CEnhancedForm>("__emailer_form1");
                 Assert.False(app.Ui(() => window.Visible));
+                app.Click("Send Message to RenraDex");
+                app.Type("Hello again, RenraDex", "__emailer_textbox2");
+                app.Click("Send");
+                Assert.Equal("Your message has been submitted. Thanks!", app.Press("Emailer", "OK"));
+                Assert.Contains("\nHello again, RenraDex\r\n", server["Jane Doe.txt"]);
+                Assert.False(app.Ui(() => window.Visible));
 
                 server.Down("FTP");
                 app.Click("Send Message to RenraDex");
