@@ -522,7 +522,7 @@ return "";
 private string __io_mykey(string var__io_key)
 {
 try {
-if ((cPPC.ToLower(cul) != "true").ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (cPPC.ToLower(cul) != "true") {
 if (((int)(var__io_key[0])).ToString(cul) == "27") {
 var__io_ip = var__io_input;
 if ((!(CompareEqual(var__io_seing, ""))) && double.Parse(var__io_seing, cul) > 0) {
@@ -533,37 +533,37 @@ var__io_input = "true";
 __io_speechsettings("");
 return "";
 }}
-if ((var__io_input.ToLower(cul) != "true").ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (var__io_input.ToLower(cul) != "true") {
 ((CEnhancedTextBox)htControls[sender]).handled = true;
 return "";
 }
 if (((int)(var__io_key[0])).ToString(cul) == "8" && LCompareEqual(var__io_k, "1")) {
 return "";
 }
-if (((int)(var__io_key[0])).ToString(cul) != "13" && var__io_numbers.ToLower(cul) != "true" && char.IsDigit(var__io_key[0]).ToString(cul).ToLower(cul).ToLower(cul) == "true" && !(cPPC.ToLower(cul) != "true" && (!(CompareEqual(var__io_seing, ""))) && double.Parse(var__io_seing, cul) > 0)) {
+if (((int)(var__io_key[0])).ToString(cul) != "13" && var__io_numbers.ToLower(cul) != "true" && char.IsDigit(var__io_key[0]) && !(cPPC.ToLower(cul) != "true" && (!(CompareEqual(var__io_seing, ""))) && double.Parse(var__io_seing, cul) > 0)) {
 ((CEnhancedTextBox)htControls[sender]).handled = true;
 return "";
 }
-if (((int)(var__io_key[0])).ToString(cul) != "13" && var__io_punctuation.ToLower(cul) != "true" && char.IsPunctuation(var__io_key[0]).ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (((int)(var__io_key[0])).ToString(cul) != "13" && var__io_punctuation.ToLower(cul) != "true" && char.IsPunctuation(var__io_key[0])) {
 ((CEnhancedTextBox)htControls[sender]).handled = true;
 return "";
 }
-if (((int)(var__io_key[0])).ToString(cul) != "13" && var__io_letters.ToLower(cul) != "true" && char.IsLetter(var__io_key[0]).ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (((int)(var__io_key[0])).ToString(cul) != "13" && var__io_letters.ToLower(cul) != "true" && char.IsLetter(var__io_key[0])) {
 ((CEnhancedTextBox)htControls[sender]).handled = true;
 return "";
 }
-if (((int)(var__io_key[0])).ToString(cul) != "13" && var__io_controlchars.ToLower(cul) != "true" && char.IsLetter(var__io_key[0]).ToString(cul).ToLower(cul).ToLower(cul) != "true" && char.IsDigit(var__io_key[0]).ToString(cul).ToLower(cul).ToLower(cul) != "true" && char.IsPunctuation(var__io_key[0]).ToString(cul).ToLower(cul).ToLower(cul) != "true") {
+if (((int)(var__io_key[0])).ToString(cul) != "13" && var__io_controlchars.ToLower(cul) != "true" && !char.IsLetter(var__io_key[0]) && !char.IsDigit(var__io_key[0]) && !char.IsPunctuation(var__io_key[0])) {
 ((CEnhancedTextBox)htControls[sender]).handled = true;
 return "";
 }
 if (LCompareEqual(var__io_k, "0")) {
 if (((int)(var__io_key[0])).ToString(cul) == "13" || LCompareEqual(var__io_key, " ")) {
 ((CEnhancedTextBox)htControls[sender]).handled = true;
-if ((cPPC.ToLower(cul) != "true").ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (cPPC.ToLower(cul) != "true") {
 if ((!(CompareEqual(var__io_seing, ""))) && double.Parse(var__io_seing, cul) > 0) {
 __io_speechsettings("cancel");
 }}
-if ((cPPC.ToLower(cul) != "true").ToString(cul).ToLower(cul).ToLower(cul) == "true" && LCompareEqual(var__io_seing, "0")) {
+if (cPPC.ToLower(cul) != "true" && LCompareEqual(var__io_seing, "0")) {
 ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SaySync(var__io_lastext);
 }
 return "";
@@ -576,7 +576,7 @@ if (LCompareEqual(var__io_k, "1")) {
 if (((int)(var__io_key[0])).ToString(cul) == "13") {
 var__io_input = "false";
 var__io_k = "0";
-if ((cPPC.ToLower(cul) != "true").ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (cPPC.ToLower(cul) != "true") {
 if ((!(CompareEqual(var__io_seing, ""))) && double.Parse(var__io_seing, cul) > 0) {
 __io_speechsettings(((CEnhancedTextBox)htControls["__io_first"]).Text);
 return "";
@@ -611,7 +611,7 @@ if (var__io_dr.ToLower(cul) == "true") {
 ((del0)htSubs["_" + Other.FixRuntimeControlName(var__io_cls, "io").ToLower(cul)]).Invoke();
 return "";
 }
-if ((cPPC.ToLower(cul) != "true").ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (cPPC.ToLower(cul) != "true") {
 if ((!(CompareEqual(var__io_seing, ""))) && double.Parse(var__io_seing, cul) > 0) {
 __io_speechsettings(var__io_key);
 return "";
@@ -693,13 +693,13 @@ err__io_thisform_gotfocus = 0;
 }
 else {
 CEnhDummy = 1;
-if (((CEnhancedTextBox)htControls["__io_first"]).Enabled.ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (((CEnhancedTextBox)htControls["__io_first"]).Enabled) {
 ((CEnhancedTextBox)htControls["__io_first"]).Focus();
 }
 else {
 ((CEnhancedTextBox)htControls["__io_second"]).Focus();
 }
-if ((cPPC.ToLower(cul) != "true").ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (cPPC.ToLower(cul) != "true") {
 ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SaySync(var__io_lastext);
 }
 }
@@ -731,7 +731,7 @@ sendFailed = true;
 }
 }
 if (!sendFailed) {
-if (((CEnhancedTextBox)htControls["__emailer_textbox2"]).Text.Length < 10 && (bool.Parse(((CEnhancedTextBox)htControls["__emailer_textbox2"]).multiline.ToString(cul).ToLower(cul))) == true) {
+if (((CEnhancedTextBox)htControls["__emailer_textbox2"]).Text.Length < 10 && ((CEnhancedTextBox)htControls["__emailer_textbox2"]).multiline) {
 MessageBox.Show("The message has to be at least ten characters or more! Either type in an appropriate message, or activate the CANCEL option to abort and return to the program.", "Invalid Input", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 return "";
 }
@@ -765,7 +765,7 @@ StreamWriter CEnh_s_emailer_c = new CStreamWriter(Path.Combine(b4pdir, "m.txt"),
 htStreams.Add("_emailer_c", CEnh_s_emailer_c);
 dateFormat = "dddd, mmmm dd, yyyy".ToLower(cul).Replace("m", "M");
 timeFormat = "hh:mm tt".Replace("M", "m").Replace("S", "s").Replace("T", "t");
-((StreamWriter)htStreams["_emailer_c"]).WriteLine("Message written on " + new DateTime(((long)((double)(DateTime.Now.Ticks)))).ToString(dateFormat, cul) + " at " + new DateTime(((long)((double)(DateTime.Now.Ticks)))).ToString(timeFormat, cul) + ".");
+((StreamWriter)htStreams["_emailer_c"]).WriteLine("Message written on " + new DateTime(DateTime.Now.Ticks).ToString(dateFormat, cul) + " at " + new DateTime(DateTime.Now.Ticks).ToString(timeFormat, cul) + ".");
 ((StreamWriter)htStreams["_emailer_c"]).WriteLine(var__emailer_usertext + "\r\n");
 if (htStreams.Contains("_emailer_c")) {
 CEnh_s_emailer_c.Close();
@@ -792,7 +792,7 @@ __updater_hw = new System.Hardware();
 htControls["__updater_hw"] = __updater_hw;
 CEnhancedObject.htShemotAzamim[__updater_hw] = "__updater_hw";
 System.Hardware.RunAppAtTime(b4pdir + "\\TrySendingAgain.exe",
-((long)((double)(new DateTime(((long)((double)(DateTime.Now.Ticks)))).AddHours(0).AddMinutes(0).AddSeconds(20).Ticks))));
+new DateTime(DateTime.Now.Ticks).AddHours(0).AddMinutes(0).AddSeconds(20).Ticks);
 MessageBox.Show("We are sorry, but we are unable to send your message at this time. Your machine will keep trying. You can still use your machine normally.", "Emailer", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 return "";
 } catch (Exception CEnhErr) {
@@ -811,7 +811,7 @@ return "";
 private string __emailer_emailere_gotfocus()
 {
 try {
-if (((CEnhancedTextBox)htControls["__emailer_textbox2"]).Text.Length.ToString(cul) == "0") {
+if (((CEnhancedTextBox)htControls["__emailer_textbox2"]).Text.Length == 0) {
 ((CEnhancedTextBox)htControls["__emailer_textbox1"]).Focus();
 }
 else {
@@ -1051,12 +1051,12 @@ CEnh_s_io_d.Close();
 htStreams.Remove("_io_d");
 GC.Collect();
 }
-if ((cPPC.ToLower(cul) != "true").ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (cPPC.ToLower(cul) != "true") {
 var__io_lastext = var__io_c;
 }
 if (cPPC.ToLower(cul) == "true") {
 ((CEnhancedTimer)htControls["__io_go"]).Interval = ((int)((var__io_i == "" ? 0 : double.Parse(var__io_i, cul)) * 1000));
-if (((CEnhancedTextBox)htControls["__io_first"]).Enabled.ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (((CEnhancedTextBox)htControls["__io_first"]).Enabled) {
 ((CEnhancedTextBox)htControls["__io_second"]).Enabled = bool.Parse("true".ToLower(cul));
 ((CEnhancedTextBox)htControls["__io_second"]).Visible = bool.Parse("true".ToLower(cul));
 ((CEnhancedTextBox)htControls["__io_first"]).Enabled = bool.Parse("false".ToLower(cul));
@@ -1078,7 +1078,7 @@ if (cPPC.ToLower(cul) == "true") {
 ((CEnhancedTimer)htControls["__io_go"]).Enabled = bool.Parse("true".ToLower(cul));
 }
 ((CEnhancedTextBox)htControls["__io_first"]).Focus();
-if ((cPPC.ToLower(cul) != "true").ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (cPPC.ToLower(cul) != "true") {
 ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SaySync(var__io_c);
 __io_go_tick();
 }
@@ -1174,7 +1174,7 @@ CEnhancedObject.htShemotAzamim[__emailer_request] = "__emailer_request";
 __emailer_response.Value = __emailer_request.GetResponse();
 CEnhLocalRestore0 = __emailer_response.GetString();
 __emailer_response.Close();
-if ((!LCompareEqual(CEnhLocalRestore0, "none")).ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (!LCompareEqual(CEnhLocalRestore0, "none")) {
 MessageBox.Show(CEnhLocalRestore0, "THIS IS A PUBLIC RENRADEX ANNOUNCEMENT.", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 return "true";
 }
@@ -1227,7 +1227,7 @@ htStreams.Remove("_io_aa");
 return "";
 }
 }
-if ((cPPC.ToLower(cul) != "true").ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (cPPC.ToLower(cul) != "true") {
 string speechName;
 speechName = "__io_spl";
 if (htControls[speechName] != null)
@@ -1236,11 +1236,11 @@ htControls[speechName] = new SpeechLibDesktop.SpeechLibDesktop();
 CEnhancedObject.htShemotAzamim[htControls[speechName]] = speechName;
 CEnhancedObject.AddEventsForUnknownControls((SpeechLibDesktop.SpeechLibDesktop)htControls[speechName], speechName);
 var__io_speech = "false";
-if (((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voices.ToString(cul) == "1") {
+if (((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voices == 1) {
 return "";
 }
 CEnhDummy = 1;
-if (File.Exists(Path.Combine(b4pdir, "SpeechSettings.bsf")).ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (File.Exists(Path.Combine(b4pdir, "SpeechSettings.bsf"))) {
 StreamReader CEnh_s_io_aa = new CStreamReader(Path.Combine(b4pdir, "SpeechSettings.bsf"), Encoding.UTF8);
 htStreams.Add("_io_aa", CEnh_s_io_aa);
 ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voice = ((int)(double.Parse(((StreamReader)htStreams["_io_aa"]).ReadLine(), cul)));
@@ -1478,7 +1478,7 @@ CEnh_s_io_c.Close();
 htStreams.Remove("_io_c");
 GC.Collect();
 }
-if (((CEnhancedLabel)htControls["__io_label1"]).Enabled.ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (((CEnhancedLabel)htControls["__io_label1"]).Enabled) {
 ((CEnhancedLabel)htControls["__io_label2"]).Enabled = bool.Parse("true".ToLower(cul));
 ((CEnhancedLabel)htControls["__io_label2"]).Visible = bool.Parse("true".ToLower(cul));
 ((CEnhancedLabel)htControls["__io_label2"]).Text = var__io_t;
@@ -1580,7 +1580,7 @@ __updater_hw = new System.Hardware();
 htControls["__updater_hw"] = __updater_hw;
 CEnhancedObject.htShemotAzamim[__updater_hw] = "__updater_hw";
 System.Hardware.RunAppAtTime(var__updater_myappexe,
-((long)((double)(new DateTime(((long)((double)(DateTime.Now.Ticks)))).AddHours(0).AddMinutes(0).AddSeconds(5).Ticks))));
+new DateTime(DateTime.Now.Ticks).AddHours(0).AddMinutes(0).AddSeconds(5).Ticks);
 if (mainForm != null)
 {
 mainForm.Close();
@@ -1626,7 +1626,7 @@ __updater_hw = new System.Hardware();
 htControls["__updater_hw"] = __updater_hw;
 CEnhancedObject.htShemotAzamim[__updater_hw] = "__updater_hw";
 System.Hardware.RunAppAtTime(b4pdir + "\\TrySendingErrorAgain.exe",
-((long)((double)(new DateTime(((long)((double)(DateTime.Now.Ticks)))).AddHours(0).AddMinutes(0).AddSeconds(20).Ticks))));
+new DateTime(DateTime.Now.Ticks).AddHours(0).AddMinutes(0).AddSeconds(20).Ticks);
 return "";
 }
 CEnhDummy = 1;
@@ -1730,7 +1730,7 @@ GC.Collect();
 return "";
 }
 if (LCompareEqual(var__io_j, "1")) {
-if (((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voices.ToString(cul) == "1") {
+if (((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voices == 1) {
 var__io_seing = "0";
 var__io_input = var__io_ip;
 ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SaySync("This option isn't available at this time because you have no voices to choose from. " + var__io_lastext);
@@ -1744,14 +1744,14 @@ double lastVoice = ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).V
 for (double counter = double.Parse(CEnhLocalRestore0, cul); counter <= lastVoice; counter += 1)
 {
 System.Windows.Forms.Application.DoEvents();
-if (((double)(((CEnhancedTextBox)htControls["__io_first"]).Text.Length)) > 0) {
+if (((CEnhancedTextBox)htControls["__io_first"]).Text.Length > 0) {
 return "";
 }
 CEnhLocalRestore1 = ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).VoiceName((int)counter);
 ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voice = ((int)counter);
 ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SaySync((counter + 1).ToString(cul) + ", " + CEnhLocalRestore1);
 System.Windows.Forms.Application.DoEvents();
-if (((double)(((CEnhancedTextBox)htControls["__io_first"]).Text.Length)) > 0) {
+if (((CEnhancedTextBox)htControls["__io_first"]).Text.Length > 0) {
 return "";
 }
 CEnhLocalRestore0 = (counter + 1).ToString(cul);
@@ -1785,7 +1785,7 @@ return "";
 var__io_input = var__io_ip;
 var__io_seing = "0";
 ((CEnhancedTextBox)htControls["__io_first"]).Text = "";
-((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SaySync(((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).VoiceName(int.Parse(((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voice.ToString(cul), cul)) + " is selected. " + var__io_lastext);
+((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SaySync(((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).VoiceName(((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voice) + " is selected. " + var__io_lastext);
 return "";
 }
 }
@@ -1813,7 +1813,7 @@ private string __io_show(string var__io_t, string var__io_f)
 try {
 ((CEnhancedForm)htControls["__io_form1"]).Text = var__io_t;
 ((CEnhancedForm)htControls["__io_form1"]).show();
-if ((!File.Exists(Path.Combine(b4pdir, var__io_f))).ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (!File.Exists(Path.Combine(b4pdir, var__io_f))) {
 StreamWriter CEnh_s_io_c = new CStreamWriter(Path.Combine(b4pdir, var__io_f), false, Encoding.UTF8);
 htStreams.Add("_io_c", CEnh_s_io_c);
 if (htStreams.Contains("_io_c")) {
@@ -1877,7 +1877,7 @@ CEnhancedObject.htShemotAzamim[__emailer_request] = "__emailer_request";
 __emailer_response.Value = __emailer_request.GetResponse();
 CEnhLocalRestore3 = __emailer_response.GetString();
 __emailer_response.Close();
-if ((!LCompareEqual(CEnhLocalRestore3, "none")).ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (!LCompareEqual(CEnhLocalRestore3, "none")) {
 MessageBox.Show(CEnhLocalRestore3, "THIS IS A PUBLIC RENRADEX ANNOUNCEMENT.", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 }}
 }
@@ -1941,11 +1941,11 @@ CEnh_s_io_d.Close();
 htStreams.Remove("_io_d");
 GC.Collect();
 }
-if ((cPPC.ToLower(cul) != "true").ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (cPPC.ToLower(cul) != "true") {
 var__io_lastext = var__io_c;
 }
 if (cPPC.ToLower(cul) == "true") {
-if (((CEnhancedTextBox)htControls["__io_first"]).Enabled.ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (((CEnhancedTextBox)htControls["__io_first"]).Enabled) {
 ((CEnhancedTextBox)htControls["__io_second"]).Enabled = bool.Parse("true".ToLower(cul));
 ((CEnhancedTextBox)htControls["__io_second"]).Visible = bool.Parse("true".ToLower(cul));
 ((CEnhancedTextBox)htControls["__io_first"]).Enabled = bool.Parse("false".ToLower(cul));
@@ -1961,7 +1961,7 @@ if (cPPC.ToLower(cul) == "true") {
 ((CEnhancedTextBox)htControls["__io_first"]).Text = var__io_c;
 }
 ((CEnhancedTextBox)htControls["__io_first"]).Focus();
-if ((cPPC.ToLower(cul) != "true").ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (cPPC.ToLower(cul) != "true") {
 ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SaySync(var__io_c);
 }
 return "";
@@ -2109,7 +2109,7 @@ __emailer_textbox2.ForeColor = Color.FromArgb(-16777216);
 __emailer_textbox2.Enabled = true;
 __emailer_textbox2.Visible = true;
 __emailer_textbox2.Height = 21;
-__emailer_textbox2.Font = new Font(__emailer_textbox2.Font.Name, (float)9, __emailer_textbox2.Font.Style);
+__emailer_textbox2.Font = new Font(__emailer_textbox2.Font.Name, 9, __emailer_textbox2.Font.Style);
 __emailer_textbox2.multiline = false;
 __emailer_textbox2.AddEvents();
 __emailer_form1.Controls.Add(__emailer_textbox2);
@@ -2125,7 +2125,7 @@ __emailer_textbox1.ForeColor = Color.FromArgb(-16777216);
 __emailer_textbox1.Enabled = true;
 __emailer_textbox1.Visible = true;
 __emailer_textbox1.Height = 21;
-__emailer_textbox1.Font = new Font(__emailer_textbox1.Font.Name, (float)9, __emailer_textbox1.Font.Style);
+__emailer_textbox1.Font = new Font(__emailer_textbox1.Font.Name, 9, __emailer_textbox1.Font.Style);
 __emailer_textbox1.multiline = false;
 __emailer_textbox1.AddEvents();
 __emailer_form1.Controls.Add(__emailer_textbox1);
@@ -2164,7 +2164,7 @@ __updater_updates.ForeColor = Color.FromArgb(-16777216);
 __updater_updates.Enabled = true;
 __updater_updates.Visible = true;
 __updater_updates.Height = 21;
-__updater_updates.Font = new Font(__updater_updates.Font.Name, (float)9, __updater_updates.Font.Style);
+__updater_updates.Font = new Font(__updater_updates.Font.Name, 9, __updater_updates.Font.Style);
 __updater_updates.multiline = true;
 __updater_updates.AddEvents();
 __updater_features.Controls.Add(__updater_updates);
