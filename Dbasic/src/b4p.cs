@@ -840,21 +840,17 @@ return "";
 private string __emailer_encode(string var__emailer_m)
 {
 string encoded = "";
-string index = "0";
 try {
-encoded = "";
-index = "0";
 double last = var__emailer_m.Length - 1;
-for (double counter = double.Parse(index, cul); counter <= last; counter += 1)
+for (double counter = 0; counter <= last; counter += 1)
 {
 char current = var__emailer_m[(int)counter];
 if (! char.IsDigit(current) && ! char.IsLetter(current)) {
-encoded += "%" + __emailer_bw.DecToHex((int)current);
+encoded += "%" + __emailer_bw.DecToHex(current);
 }
 else {
 encoded += current.ToString(cul);
 }
-index = (counter + 1).ToString(cul);
 }
 return encoded;
 } catch (Exception err) {
@@ -1228,13 +1224,11 @@ return "";
 }
 }
 if (cPPC.ToLower(cul) != "true") {
-string speechName;
-speechName = "__io_spl";
-if (htControls[speechName] != null)
-	CEnhancedObject.htShemotAzamim.Remove(htControls[speechName]);
-htControls[speechName] = new SpeechLibDesktop.SpeechLibDesktop();
-CEnhancedObject.htShemotAzamim[htControls[speechName]] = speechName;
-CEnhancedObject.AddEventsForUnknownControls((SpeechLibDesktop.SpeechLibDesktop)htControls[speechName], speechName);
+if (htControls["__io_spl"] != null)
+	CEnhancedObject.htShemotAzamim.Remove(htControls["__io_spl"]);
+htControls["__io_spl"] = new SpeechLibDesktop.SpeechLibDesktop();
+CEnhancedObject.htShemotAzamim[htControls["__io_spl"]] = "__io_spl";
+CEnhancedObject.AddEventsForUnknownControls(htControls["__io_spl"], "__io_spl");
 var__io_speech = "false";
 if (((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voices == 1) {
 return "";
@@ -1546,9 +1540,8 @@ answer = ((int)(MessageBox.Show("Please make sure you are connected to the Inter
 if (!LCompareEqual(answer, "4")) {
 MessageBox.Show("The uppdate wasn't installed. It will try again when you restart the program.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 CEnhDummy = 3;
-object zip = __updater_dzip;
-if (zip is IDisposable)
-((IDisposable)zip).Dispose();
+if (__updater_dzip is IDisposable)
+((IDisposable)__updater_dzip).Dispose();
 return "";
 }
 }
