@@ -523,7 +523,7 @@ private string __io_mykey(string var__io_key)
 {
 try {
 if (cPPC.ToLower(cul) != "true") {
-if (((int)(var__io_key[0])).ToString(cul) == "27") {
+if (var__io_key[0] == (char)Keys.Escape) {
 var__io_ip = var__io_input;
 if ((!(CompareEqual(var__io_seing, ""))) && double.Parse(var__io_seing, cul) > 0) {
 ((CEnhancedTextBox)htControls["__io_first"]).handled = true;
@@ -537,27 +537,27 @@ if (var__io_input.ToLower(cul) != "true") {
 ((CEnhancedTextBox)htControls[sender]).handled = true;
 return "";
 }
-if (((int)(var__io_key[0])).ToString(cul) == "8" && LCompareEqual(var__io_k, "1")) {
+if (var__io_key[0] == (char)Keys.Back && LCompareEqual(var__io_k, "1")) {
 return "";
 }
-if (((int)(var__io_key[0])).ToString(cul) != "13" && var__io_numbers.ToLower(cul) != "true" && char.IsDigit(var__io_key[0]) && !(cPPC.ToLower(cul) != "true" && (!(CompareEqual(var__io_seing, ""))) && double.Parse(var__io_seing, cul) > 0)) {
+if (var__io_key[0] != (char)Keys.Enter && var__io_numbers.ToLower(cul) != "true" && char.IsDigit(var__io_key[0]) && !(cPPC.ToLower(cul) != "true" && (!(CompareEqual(var__io_seing, ""))) && double.Parse(var__io_seing, cul) > 0)) {
 ((CEnhancedTextBox)htControls[sender]).handled = true;
 return "";
 }
-if (((int)(var__io_key[0])).ToString(cul) != "13" && var__io_punctuation.ToLower(cul) != "true" && char.IsPunctuation(var__io_key[0])) {
+if (var__io_key[0] != (char)Keys.Enter && var__io_punctuation.ToLower(cul) != "true" && char.IsPunctuation(var__io_key[0])) {
 ((CEnhancedTextBox)htControls[sender]).handled = true;
 return "";
 }
-if (((int)(var__io_key[0])).ToString(cul) != "13" && var__io_letters.ToLower(cul) != "true" && char.IsLetter(var__io_key[0])) {
+if (var__io_key[0] != (char)Keys.Enter && var__io_letters.ToLower(cul) != "true" && char.IsLetter(var__io_key[0])) {
 ((CEnhancedTextBox)htControls[sender]).handled = true;
 return "";
 }
-if (((int)(var__io_key[0])).ToString(cul) != "13" && var__io_controlchars.ToLower(cul) != "true" && !char.IsLetter(var__io_key[0]) && !char.IsDigit(var__io_key[0]) && !char.IsPunctuation(var__io_key[0])) {
+if (var__io_key[0] != (char)Keys.Enter && var__io_controlchars.ToLower(cul) != "true" && !char.IsLetter(var__io_key[0]) && !char.IsDigit(var__io_key[0]) && !char.IsPunctuation(var__io_key[0])) {
 ((CEnhancedTextBox)htControls[sender]).handled = true;
 return "";
 }
 if (LCompareEqual(var__io_k, "0")) {
-if (((int)(var__io_key[0])).ToString(cul) == "13" || LCompareEqual(var__io_key, " ")) {
+if (var__io_key[0] == (char)Keys.Enter || LCompareEqual(var__io_key, " ")) {
 ((CEnhancedTextBox)htControls[sender]).handled = true;
 if (cPPC.ToLower(cul) != "true") {
 if ((!(CompareEqual(var__io_seing, ""))) && double.Parse(var__io_seing, cul) > 0) {
@@ -573,7 +573,7 @@ var__io_k = "1";
 return "";
 }
 if (LCompareEqual(var__io_k, "1")) {
-if (((int)(var__io_key[0])).ToString(cul) == "13") {
+if (var__io_key[0] == (char)Keys.Enter) {
 var__io_input = "false";
 var__io_k = "0";
 if (cPPC.ToLower(cul) != "true") {
@@ -930,8 +930,8 @@ private string __main_ns()
 string answer = "";
 try {
 answer = ((int)(MessageBox.Show("Do you want to save this story?", "Story", MessageBoxButtons.YesNo, MessageBoxIcon.None, MessageBoxDefaultButton.Button1))).ToString(cul);
-if (LCompareEqual(answer, "6")) {
-if (((int)__io_save1.ShowDialog()).ToString(cul) != "2") {
+if (LCompareEqual(answer, ((int)DialogResult.Yes).ToString(cul))) {
+if (__io_save1.ShowDialog() != DialogResult.Cancel) {
 StreamWriter CEnh_s_main_c = new CStreamWriter(Path.Combine(b4pdir, __io_save1.FileName), false, Encoding.ASCII);
 htStreams.Add("_main_c", CEnh_s_main_c);
 ((StreamWriter)htStreams["_main_c"]).WriteLine(var__main_story);
@@ -942,7 +942,7 @@ GC.Collect();
 }
 }}
 answer = ((int)(MessageBox.Show("Want another story?", "Madlibs", MessageBoxButtons.YesNo, MessageBoxIcon.None, MessageBoxDefaultButton.Button1))).ToString(cul);
-if (LCompareEqual(answer, "7")) {
+if (LCompareEqual(answer, ((int)DialogResult.No).ToString(cul))) {
 var__main_instory = "false";
 if (mainForm != null)
 {
@@ -952,7 +952,7 @@ else CloseProgram();
 return "";
 }
 answer = ((int)(MessageBox.Show("Use the same words?", "Madlibs", MessageBoxButtons.YesNo, MessageBoxIcon.None, MessageBoxDefaultButton.Button1))).ToString(cul);
-if (LCompareEqual(answer, "6")) {
+if (LCompareEqual(answer, ((int)DialogResult.Yes).ToString(cul))) {
 __io_inputcharacter("GetChoice");
 __io_printwithnotime(var__main_menuoptions);
 return "";
@@ -1247,7 +1247,7 @@ GC.Collect();
 }
 return "";
 }
-if (((int)(MessageBox.Show("", "speech", MessageBoxButtons.YesNo, MessageBoxIcon.None, MessageBoxDefaultButton.Button1))).ToString(cul) == "7") {
+if (MessageBox.Show("", "speech", MessageBoxButtons.YesNo, MessageBoxIcon.None, MessageBoxDefaultButton.Button1) == DialogResult.No) {
 var__io_speech = "false";
 }
 return "";
@@ -1379,8 +1379,8 @@ private string __main_closemainprogram()
 try {
 if (var__main_instory.ToLower(cul) == "true") {
 string answer = ((int)(MessageBox.Show("Do you want to save this story?", "Story", MessageBoxButtons.YesNo, MessageBoxIcon.None, MessageBoxDefaultButton.Button1))).ToString(cul);
-if (LCompareEqual(answer, "6")) {
-if (((int)__io_save1.ShowDialog()).ToString(cul) == "2") return "";
+if (LCompareEqual(answer, ((int)DialogResult.Yes).ToString(cul))) {
+if (__io_save1.ShowDialog() == DialogResult.Cancel) return "";
 StreamWriter CEnh_s_main_c = new CStreamWriter(Path.Combine(b4pdir, __io_save1.FileName), false, Encoding.ASCII);
 htStreams.Add("_main_c", CEnh_s_main_c);
 ((StreamWriter)htStreams["_main_c"]).WriteLine(var__main_story);
@@ -1537,7 +1537,7 @@ return "";
 }
 if (downloadFailed) {
 answer = ((int)(MessageBox.Show("Please make sure you are connected to the Internet, and then try again.", "Cannot download files", MessageBoxButtons.RetryCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))).ToString(cul);
-if (!LCompareEqual(answer, "4")) {
+if (!LCompareEqual(answer, ((int)DialogResult.Retry).ToString(cul))) {
 MessageBox.Show("The uppdate wasn't installed. It will try again when you restart the program.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 CEnhDummy = 3;
 if (__updater_dzip is IDisposable)
@@ -1547,7 +1547,7 @@ return "";
 }
 else {
 answer = ((int)(MessageBox.Show("Want to download and install this update?", "Downloader", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))).ToString(cul);
-if (LCompareEqual(answer, "7")) {
+if (LCompareEqual(answer, ((int)DialogResult.No).ToString(cul))) {
 return "";
 }
 CEnhDummy = 1;
@@ -1897,7 +1897,7 @@ CEnhLocalRestore0 = var__updater_temp[0];
 if (!CompareEqual(var__updater_pversion, CEnhLocalRestore0)) {
 CEnhLocalRestore1 = var__updater_temp[0];
 CEnhLocalRestore2 = ((int)(MessageBox.Show(var__updater_myappname + " version " + CEnhLocalRestore1 + " is now available! Would you like to read the changes and enhancements?", "Updater", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))).ToString(cul);
-if (LCompareEqual(CEnhLocalRestore2, "6")) {
+if (LCompareEqual(CEnhLocalRestore2, ((int)DialogResult.Yes).ToString(cul))) {
 __updater_showfeatures();
 }
 else {
