@@ -77,9 +77,9 @@ namespace Dbasic
         private ControlEvents.ControlEvents __io_thisform;
 
         private string[] var__updater_temp;
-        private string[] var__main_ad;
-        private string[] var__main_bd;
-        private string[] var__main_cd;
+        private string[] var__main_adjectives;
+        private string[] var__main_adverbs;
+        private string[] var__main_nouns;
 
         private int err__io_thisform_gotfocus;
         private int err__emailer_sendthemessage_click;
@@ -117,16 +117,16 @@ namespace Dbasic
         private string var__emailer_s = "";
         private string var__emailer_cm = "";
         private string var__emailer_textname = "";
-        private string var__main_id = "";
-        private string var__main_ed = "";
-        private string var__main_fd = "";
+        private string var__main_liquid = "";
+        private string var__main_man2 = "";
+        private string var__main_girl = "";
         private string var__main_menuoptions = "";
         private string var__main_story = "";
         private string var__main_instory = "";
-        private string var__main_hd = "";
-        private string var__main_dd = "";
-        private string var__main_jd = "";
-        private string var__main_gd = "";
+        private string var__main_location = "";
+        private string var__main_man1 = "";
+        private string var__main_explanatoryword = "";
+        private string var__main_lastname = "";
         private string var__main_i = "";
 
         public delegate string del0();
@@ -459,16 +459,16 @@ __emailer_emailere = new ControlEvents.ControlEvents((Control)CEnhancedObject.Ge
 htControls["__emailer_emailere"] = __emailer_emailere;
 CEnhancedObject.htShemotAzamim[__emailer_emailere] = "__emailer_emailere";
 __emailer_emailere.GotFocus += new EventHandler(CEnhancedObject.MetapelEruim);
-var__main_ad = new string[12];
-var__main_bd = new string[6];
-var__main_cd = new string[11];
-var__main_dd = "";
-var__main_ed = "";
-var__main_fd = "";
-var__main_gd = "";
-var__main_hd = "";
-var__main_id = "";
-var__main_jd = "";
+var__main_adjectives = new string[12];
+var__main_adverbs = new string[6];
+var__main_nouns = new string[11];
+var__main_man1 = "";
+var__main_man2 = "";
+var__main_girl = "";
+var__main_lastname = "";
+var__main_location = "";
+var__main_liquid = "";
+var__main_explanatoryword = "";
 var__main_instory = "false";
 var__main_i = "0";
 var__main_story = "";
@@ -651,7 +651,7 @@ __io_inputline("GetGirl");
 __io_printwithnotime("Please enter something.");
 return "";
 }
-var__main_fd = var__main_n;
+var__main_girl = var__main_n;
 __io_inputline("GetLast");
 __io_printwithnotime("And someone's last name?");
 return "";
@@ -669,7 +669,7 @@ __io_printwithnotime("Please enter something.");
 return "";
 }
 var__main_i = (double.Parse(var__main_i, cul) + 1).ToString(cul);
-var__main_bd[int.Parse(var__main_i, cul)] = var__main_n;
+var__main_adverbs[int.Parse(var__main_i, cul)] = var__main_n;
 if (LCompareEqual(var__main_i, "5")) {
 var__main_i = "0";
 __io_inputline("GetNouns");
@@ -866,7 +866,7 @@ __io_inputline("GetX");
 __io_printwithnotime("Please enter something.");
 return "";
 }
-var__main_jd = var__main_n;
+var__main_explanatoryword = var__main_n;
 __io_inputcharacter("GetChoice");
 var__io_letters = "false";
 var__io_controlchars = "false";
@@ -1092,7 +1092,7 @@ __io_inputline("GetLo");
 __io_printwithnotime("Please enter something.");
 return "";
 }
-var__main_hd = var__main_n;
+var__main_location = var__main_n;
 __io_inputline("GetLiquid");
 __io_printwithnotime("A liquid?");
 return "";
@@ -1110,7 +1110,7 @@ __io_printwithnotime("Please enter something.");
 return "";
 }
 var__main_i = (double.Parse(var__main_i, cul) + 1).ToString(cul);
-var__main_cd[int.Parse(var__main_i, cul)] = var__main_n;
+var__main_nouns[int.Parse(var__main_i, cul)] = var__main_n;
 if (LCompareEqual(var__main_i, "10")) {
 var__main_i = "0";
 __io_inputline("GetMen");
@@ -1133,7 +1133,7 @@ __io_inputline("GetLast");
 __io_printwithnotime("Please enter something.");
 return "";
 }
-var__main_gd = var__main_n;
+var__main_lastname = var__main_n;
 __io_inputline("GetLo");
 __io_printwithnotime("Please enter a geography location.");
 return "";
@@ -1271,7 +1271,7 @@ return "";
 private string __main_waterbed()
 {
 try {
-var__main_story = "BUST-A-BUTTON AND DUCK DEPARTMENT STORE\r\nDIX HILLS, NEW YORK\r\nDear Sirs,\r\nLast week I purchased a " + var__main_ad[2] + " Contour Waterbed in your store. I got it especially for my " + var__main_ad[4] + " husband who sleeps very " + var__main_bd[1] + " and says that " + var__main_ad[6] + " water beds that have " + var__main_cd[1] + "s in them make his " + var__main_cd[3] + " ache. When the bed arrived my husband tested it " + var__main_bd[2] + " and said the " + var__main_ad[8] + " " + var__main_cd[5] + " was bent and kept pressing into his " + var__main_cd[6] + ". He says this could lead to a " + var__main_ad[10] + " condition of the " + var__main_cd[8] + ". I would like to exchange this " + var__main_ad[9] + " bed for one that will allow my husband to sleep " + var__main_bd[4] + " and won't make his " + var__main_cd[10] + " sore.\r\nYOURS " + var__main_bd[5] + ",\r\n" + var__main_fd + " " + var__main_gd;
+var__main_story = "BUST-A-BUTTON AND DUCK DEPARTMENT STORE\r\nDIX HILLS, NEW YORK\r\nDear Sirs,\r\nLast week I purchased a " + var__main_adjectives[2] + " Contour Waterbed in your store. I got it especially for my " + var__main_adjectives[4] + " husband who sleeps very " + var__main_adverbs[1] + " and says that " + var__main_adjectives[6] + " water beds that have " + var__main_nouns[1] + "s in them make his " + var__main_nouns[3] + " ache. When the bed arrived my husband tested it " + var__main_adverbs[2] + " and said the " + var__main_adjectives[8] + " " + var__main_nouns[5] + " was bent and kept pressing into his " + var__main_nouns[6] + ". He says this could lead to a " + var__main_adjectives[10] + " condition of the " + var__main_nouns[8] + ". I would like to exchange this " + var__main_adjectives[9] + " bed for one that will allow my husband to sleep " + var__main_adverbs[4] + " and won't make his " + var__main_nouns[10] + " sore.\r\nYOURS " + var__main_adverbs[5] + ",\r\n" + var__main_girl + " " + var__main_lastname;
 return "";
 } catch (Exception err) {
 ShowError(err, "__main_waterbed");
@@ -1331,7 +1331,7 @@ __io_inputline("GetMen2");
 __io_printwithnotime("Please enter something.");
 return "";
 }
-var__main_ed = var__main_n;
+var__main_man2 = var__main_n;
 __io_inputline("GetGirl");
 __io_printwithnotime("The first name of a girl?");
 return "";
@@ -1367,7 +1367,7 @@ return "";
 private string __main_western()
 {
 try {
-var__main_story = "AN ADULT WESTERN\r\nTex " + var__main_gd + ", the Marshall of " + var__main_dd + " city road into town. He sat " + var__main_bd[2] + " in the saddle, ready for trouble. He knew that his " + var__main_ad[1] + " his enemy, " + var__main_ed + " the kid was in town. The kid was in love with Tex's horse, " + var__main_fd + ". Suddenly the kid came out of the " + var__main_ad[7] + " Nugget Salloon. " + '\u0022' + "DRAW TEX!" + '\u0022' + " he yelled " + var__main_bd[3] + ". Tex reached for his " + var__main_bd[4] + ", but before he could get it out of his " + var__main_cd[5] + ", the kid fired, hitting Tex in the " + var__main_cd[6] + " and the " + var__main_cd[7] + ". As Tex fell, he pulled out his own " + var__main_cd[8] + " shot the kid " + rnd.Next(2, 9).ToString(cul) + " times in the " + var__main_cd[9] + ". The kid dropped in a pool of " + var__main_id + ". " + var__main_jd + " Tex said, " + '\u0022' + "I hated to do it, but he was on the wrong side of the " + var__main_cd[10] + "." + '\u0022';
+var__main_story = "AN ADULT WESTERN\r\nTex " + var__main_lastname + ", the Marshall of " + var__main_man1 + " city road into town. He sat " + var__main_adverbs[2] + " in the saddle, ready for trouble. He knew that his " + var__main_adjectives[1] + " his enemy, " + var__main_man2 + " the kid was in town. The kid was in love with Tex's horse, " + var__main_girl + ". Suddenly the kid came out of the " + var__main_adjectives[7] + " Nugget Salloon. " + '\u0022' + "DRAW TEX!" + '\u0022' + " he yelled " + var__main_adverbs[3] + ". Tex reached for his " + var__main_adverbs[4] + ", but before he could get it out of his " + var__main_nouns[5] + ", the kid fired, hitting Tex in the " + var__main_nouns[6] + " and the " + var__main_nouns[7] + ". As Tex fell, he pulled out his own " + var__main_nouns[8] + " shot the kid " + rnd.Next(2, 9).ToString(cul) + " times in the " + var__main_nouns[9] + ". The kid dropped in a pool of " + var__main_liquid + ". " + var__main_explanatoryword + " Tex said, " + '\u0022' + "I hated to do it, but he was on the wrong side of the " + var__main_nouns[10] + "." + '\u0022';
 return "";
 } catch (Exception err) {
 ShowError(err, "__main_western");
@@ -1412,7 +1412,7 @@ return "";
 private string __main_newspaperad()
 {
 try {
-var__main_story = "DAILY GRUNT CLASSIFIEDS\r\nFor sale: 1957 Sedan. This " + var__main_ad[1] + " car is in a " + var__main_ad[2] + " condition. It was formerly owned by a " + var__main_ad[3] + " school teacher who always drove it " + var__main_bd[1] + ". There is a " + var__main_ad[4] + " " + var__main_cd[1] + " in the back seat. It has a chrome " + var__main_cd[2] + " on the hood, a " + var__main_ad[5] + " paint job, " + var__main_ad[6] + " tires and the back opens into a " + var__main_ad[7] + " " + var__main_cd[3] + ". Will consider taking a slightly used " + var__main_cd[4] + " in trade\r\n\r\nlost: in the vicinity of " + var__main_hd + ", a " + var__main_ad[8] + " French Poodle with " + var__main_ad[9] + " hair and a " + var__main_ad[10] + " tail. It answers to THE NAME OF " + var__main_fd + ". When last seen it was carrying a " + var__main_cd[5] + " in its mouth. A " + var__main_ad[11] + " reward is offered.";
+var__main_story = "DAILY GRUNT CLASSIFIEDS\r\nFor sale: 1957 Sedan. This " + var__main_adjectives[1] + " car is in a " + var__main_adjectives[2] + " condition. It was formerly owned by a " + var__main_adjectives[3] + " school teacher who always drove it " + var__main_adverbs[1] + ". There is a " + var__main_adjectives[4] + " " + var__main_nouns[1] + " in the back seat. It has a chrome " + var__main_nouns[2] + " on the hood, a " + var__main_adjectives[5] + " paint job, " + var__main_adjectives[6] + " tires and the back opens into a " + var__main_adjectives[7] + " " + var__main_nouns[3] + ". Will consider taking a slightly used " + var__main_nouns[4] + " in trade\r\n\r\nlost: in the vicinity of " + var__main_location + ", a " + var__main_adjectives[8] + " French Poodle with " + var__main_adjectives[9] + " hair and a " + var__main_adjectives[10] + " tail. It answers to THE NAME OF " + var__main_girl + ". When last seen it was carrying a " + var__main_nouns[5] + " in its mouth. A " + var__main_adjectives[11] + " reward is offered.";
 return "";
 } catch (Exception err) {
 ShowError(err, "__main_newspaperad");
@@ -1438,7 +1438,7 @@ __io_inputline("GetMen");
 __io_printwithnotime("Please enter something.");
 return "";
 }
-var__main_dd = var__main_n;
+var__main_man1 = var__main_n;
 __io_inputline("GetMen2");
 __io_printwithnotime("Name 2?");
 return "";
@@ -1656,7 +1656,7 @@ return "";
 private string __main_army()
 {
 try {
-var__main_story = "If you plan on joining the Army, here are some " + var__main_cd[4] + " hints that will help you become a " + var__main_cd[10] + " soldier. The Army is made up of officers, non-coms, and " + var__main_cd[1] + "s. You can recognize an officer by the " + var__main_cd[2] + "s on his shoulders and the funny looking " + var__main_cd[3] + "s on his cap. When you address an officer, always say '" + var__main_ad[5] + "'. If you get a " + var__main_ad[9] + " haircut, keep your " + var__main_cd[5] + "s shined, and see that your " + var__main_cd[6] + " is cleaned at all times. The Army builds better " + var__main_cd[7] + "s! At roll call, when the " + var__main_cd[8] + " sargeant calls your name, shout '" + var__main_jd + "' loud and clear. You will become familiar with weapons like the .30 Calibre " + var__main_cd[8] + " and the Automatic " + var__main_cd[9] + ". Follow this advice and you may win the ... " + var__main_ad[7] + " conduct " + var__main_cd[10] + ".";
+var__main_story = "If you plan on joining the Army, here are some " + var__main_nouns[4] + " hints that will help you become a " + var__main_nouns[10] + " soldier. The Army is made up of officers, non-coms, and " + var__main_nouns[1] + "s. You can recognize an officer by the " + var__main_nouns[2] + "s on his shoulders and the funny looking " + var__main_nouns[3] + "s on his cap. When you address an officer, always say '" + var__main_adjectives[5] + "'. If you get a " + var__main_adjectives[9] + " haircut, keep your " + var__main_nouns[5] + "s shined, and see that your " + var__main_nouns[6] + " is cleaned at all times. The Army builds better " + var__main_nouns[7] + "s! At roll call, when the " + var__main_nouns[8] + " sargeant calls your name, shout '" + var__main_explanatoryword + "' loud and clear. You will become familiar with weapons like the .30 Calibre " + var__main_nouns[8] + " and the Automatic " + var__main_nouns[9] + ". Follow this advice and you may win the ... " + var__main_adjectives[7] + " conduct " + var__main_nouns[10] + ".";
 return "";
 } catch (Exception err) {
 ShowError(err, "__main_army");
@@ -1971,7 +1971,7 @@ __io_inputline("GetLiquid");
 __io_printwithnotime("Please enter something");
 return "";
 }
-var__main_id = var__main_n;
+var__main_liquid = var__main_n;
 __io_inputline("GetX");
 __io_printwithnotime("And finally, an explanatory word or two.");
 return "";
@@ -2012,7 +2012,7 @@ __io_printwithnotime("Please enter something!");
 return "";
 }
 var__main_i = (double.Parse(var__main_i, cul) + 1).ToString(cul);
-var__main_ad[int.Parse(var__main_i, cul)] = var__main_n;
+var__main_adjectives[int.Parse(var__main_i, cul)] = var__main_n;
 if (LCompareEqual(var__main_i, "11")) {
 var__main_i = "0";
 __io_inputline("GetAdv");
