@@ -90,19 +90,19 @@ namespace Dbasic
         private int err__io_speechsettings;
         private int err__updater_check;
 
-        private string var__io_ov = "";
-        private string var__io_ip = "";
-        private string var__io_cls1 = "";
-        private string var__io_dr = "";
-        private string var__io_os = "";
-        private string var__io_ls = "";
+        private string var__io_savedvoice = "";
+        private string var__io_savedinput = "";
+        private string var__io_timersub = "";
+        private string var__io_readingdone = "";
+        private string var__io_savedrate = "";
+        private string var__io_savedcontrolchars = "";
         private string var__io_spch = "";
-        private string var__io_cls = "";
-        private string var__io_seing = "";
+        private string var__io_inputsub = "";
+        private string var__io_settingsstep = "";
         private string var__io_punctuation = "";
         private string var__io_speech = "";
         private string var__io_lastext = "";
-        private string var__io_k = "";
+        private string var__io_inputmode = "";
         private string var__io_controlchars = "";
         private string var__io_numbers = "";
         private string var__io_letters = "";
@@ -274,17 +274,17 @@ namespace Dbasic
             Cursor.Current = Cursors.Default;
         }
         private string _globals() {
-var__io_seing = "0";
-var__io_ip = "false";
-var__io_ov = "0";
-var__io_os = "0";
-var__io_dr = "false";
+var__io_settingsstep = "0";
+var__io_savedinput = "false";
+var__io_savedvoice = "0";
+var__io_savedrate = "0";
+var__io_readingdone = "false";
 var__io_lastsub = "";
-var__io_ls = "false";
+var__io_savedcontrolchars = "false";
 var__io_input = "false";
-var__io_cls = "";
-var__io_cls1 = "";
-var__io_k = "0";
+var__io_inputsub = "";
+var__io_timersub = "";
+var__io_inputmode = "0";
 CEnhancedTimer CEnh_t__io_go = new CEnhancedTimer(this);
 CEnh_t__io_go.name = "_" + Other.FixRuntimeControlName("go", "io").ToLower(cul);
 CEnh_t__io_go.Enabled = false;
@@ -491,7 +491,7 @@ private string __io_inputline(string var__io_c)
 try {
 ((CEnhancedTimer)htControls["__io_go"]).Enabled = bool.Parse("false".ToLower(cul));
 var__io_input = "true";
-var__io_cls = var__io_c;
+var__io_inputsub = var__io_c;
 return "";
 } catch (Exception err) {
 ShowError(err, "__io_inputline");
@@ -524,8 +524,8 @@ private string __io_mykey(string var__io_key)
 try {
 if (cPPC.ToLower(cul) != "true") {
 if (var__io_key[0] == (char)Keys.Escape) {
-var__io_ip = var__io_input;
-if ((!(CompareEqual(var__io_seing, ""))) && double.Parse(var__io_seing, cul) > 0) {
+var__io_savedinput = var__io_input;
+if ((!(CompareEqual(var__io_settingsstep, ""))) && double.Parse(var__io_settingsstep, cul) > 0) {
 ((CEnhancedTextBox)htControls["__io_first"]).handled = true;
 return "";
 }
@@ -537,10 +537,10 @@ if (var__io_input.ToLower(cul) != "true") {
 ((CEnhancedTextBox)htControls[sender]).handled = true;
 return "";
 }
-if (var__io_key[0] == (char)Keys.Back && LCompareEqual(var__io_k, "1")) {
+if (var__io_key[0] == (char)Keys.Back && LCompareEqual(var__io_inputmode, "1")) {
 return "";
 }
-if (var__io_key[0] != (char)Keys.Enter && var__io_numbers.ToLower(cul) != "true" && char.IsDigit(var__io_key[0]) && !(cPPC.ToLower(cul) != "true" && (!(CompareEqual(var__io_seing, ""))) && double.Parse(var__io_seing, cul) > 0)) {
+if (var__io_key[0] != (char)Keys.Enter && var__io_numbers.ToLower(cul) != "true" && char.IsDigit(var__io_key[0]) && !(cPPC.ToLower(cul) != "true" && (!(CompareEqual(var__io_settingsstep, ""))) && double.Parse(var__io_settingsstep, cul) > 0)) {
 ((CEnhancedTextBox)htControls[sender]).handled = true;
 return "";
 }
@@ -556,28 +556,28 @@ if (var__io_key[0] != (char)Keys.Enter && var__io_controlchars.ToLower(cul) != "
 ((CEnhancedTextBox)htControls[sender]).handled = true;
 return "";
 }
-if (LCompareEqual(var__io_k, "0")) {
+if (LCompareEqual(var__io_inputmode, "0")) {
 if (var__io_key[0] == (char)Keys.Enter || LCompareEqual(var__io_key, " ")) {
 ((CEnhancedTextBox)htControls[sender]).handled = true;
 if (cPPC.ToLower(cul) != "true") {
-if ((!(CompareEqual(var__io_seing, ""))) && double.Parse(var__io_seing, cul) > 0) {
+if ((!(CompareEqual(var__io_settingsstep, ""))) && double.Parse(var__io_settingsstep, cul) > 0) {
 __io_speechsettings("cancel");
 }}
-if (cPPC.ToLower(cul) != "true" && LCompareEqual(var__io_seing, "0")) {
+if (cPPC.ToLower(cul) != "true" && LCompareEqual(var__io_settingsstep, "0")) {
 ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SaySync(var__io_lastext);
 }
 return "";
 }
-var__io_k = "1";
+var__io_inputmode = "1";
 ((CEnhancedTextBox)htControls[sender]).Text = "";
 return "";
 }
-if (LCompareEqual(var__io_k, "1")) {
+if (LCompareEqual(var__io_inputmode, "1")) {
 if (var__io_key[0] == (char)Keys.Enter) {
 var__io_input = "false";
-var__io_k = "0";
+var__io_inputmode = "0";
 if (cPPC.ToLower(cul) != "true") {
-if ((!(CompareEqual(var__io_seing, ""))) && double.Parse(var__io_seing, cul) > 0) {
+if ((!(CompareEqual(var__io_settingsstep, ""))) && double.Parse(var__io_settingsstep, cul) > 0) {
 __io_speechsettings(((CEnhancedTextBox)htControls["__io_first"]).Text);
 return "";
 }}
@@ -590,29 +590,29 @@ htStreams.Remove("_io_c");
 GC.Collect();
 }
 ((CEnhancedTextBox)htControls[sender]).handled = true;
-((del1)htSubs["_" + Other.FixRuntimeControlName("main." + var__io_cls, "io").ToLower(cul)]).Invoke(((CEnhancedTextBox)htControls[sender]).Text);
+((del1)htSubs["_" + Other.FixRuntimeControlName("main." + var__io_inputsub, "io").ToLower(cul)]).Invoke(((CEnhancedTextBox)htControls[sender]).Text);
 return "";
 }
 return "";
 }
-if (LCompareEqual(var__io_k, "2")) {
+if (LCompareEqual(var__io_inputmode, "2")) {
 if (var__io_speech.ToLower(cul) == "true" && var__io_spch.ToLower(cul) == "true") {
 ((CEnhancedTextBox)htControls[sender]).handled = true;
 var__io_spch = "false";
 return "";
 }
-var__io_k = "0";
+var__io_inputmode = "0";
 var__io_input = "false";
 ((CEnhancedTextBox)htControls[sender]).handled = true;
 if (var__io_speech.ToLower(cul) == "true") {
 var__io_spch = "true";
 }
-if (var__io_dr.ToLower(cul) == "true") {
-((del0)htSubs["_" + Other.FixRuntimeControlName(var__io_cls, "io").ToLower(cul)]).Invoke();
+if (var__io_readingdone.ToLower(cul) == "true") {
+((del0)htSubs["_" + Other.FixRuntimeControlName(var__io_inputsub, "io").ToLower(cul)]).Invoke();
 return "";
 }
 if (cPPC.ToLower(cul) != "true") {
-if ((!(CompareEqual(var__io_seing, ""))) && double.Parse(var__io_seing, cul) > 0) {
+if ((!(CompareEqual(var__io_settingsstep, ""))) && double.Parse(var__io_settingsstep, cul) > 0) {
 __io_speechsettings(var__io_key);
 return "";
 }}
@@ -624,7 +624,7 @@ CEnh_s_io_c.Close();
 htStreams.Remove("_io_c");
 GC.Collect();
 }
-((del1)htSubs["_" + Other.FixRuntimeControlName("main." + var__io_cls, "io").ToLower(cul)]).Invoke(var__io_key);
+((del1)htSubs["_" + Other.FixRuntimeControlName("main." + var__io_inputsub, "io").ToLower(cul)]).Invoke(var__io_key);
 return "";
 }
 return "";
@@ -827,10 +827,10 @@ private string __io_go_tick()
 {
 try {
 ((CEnhancedTimer)htControls["__io_go"]).Enabled = bool.Parse("false".ToLower(cul));
-if (LCompareEqual(var__io_cls1, "")) {
+if (LCompareEqual(var__io_timersub, "")) {
 return "";
 }
-((del0)htSubs["_" + Other.FixRuntimeControlName("main." + var__io_cls1, "io").ToLower(cul)]).Invoke();
+((del0)htSubs["_" + Other.FixRuntimeControlName("main." + var__io_timersub, "io").ToLower(cul)]).Invoke();
 return "";
 } catch (Exception err) {
 ShowError(err, "__io_go_tick");
@@ -973,9 +973,9 @@ private string __io_inputcharacter(string var__io_c)
 {
 try {
 ((CEnhancedTimer)htControls["__io_go"]).Enabled = bool.Parse("false".ToLower(cul));
-var__io_k = "2";
+var__io_inputmode = "2";
 var__io_input = "true";
-var__io_cls = var__io_c;
+var__io_inputsub = var__io_c;
 return "";
 } catch (Exception err) {
 ShowError(err, "__io_inputcharacter");
@@ -985,8 +985,8 @@ return "";
 private string __io_nextsub()
 {
 try {
-var__io_dr = "false";
-var__io_controlchars = var__io_ls;
+var__io_readingdone = "false";
+var__io_controlchars = var__io_savedcontrolchars;
 ((del0)htSubs["_" + Other.FixRuntimeControlName("main." + var__io_lastsub, "io").ToLower(cul)]).Invoke();
 return "";
 } catch (Exception err) {
@@ -1058,7 +1058,7 @@ if (((CEnhancedTextBox)htControls["__io_first"]).Enabled) {
 ((CEnhancedTextBox)htControls["__io_first"]).Enabled = bool.Parse("false".ToLower(cul));
 ((CEnhancedTextBox)htControls["__io_second"]).Text = var__io_c;
 ((CEnhancedTextBox)htControls["__io_second"]).Focus();
-var__io_cls1 = var__io_cc;
+var__io_timersub = var__io_cc;
 ((CEnhancedTimer)htControls["__io_go"]).Enabled = bool.Parse("true".ToLower(cul));
 return "";
 }}
@@ -1069,7 +1069,7 @@ return "";
 if (cPPC.ToLower(cul) == "true") {
 ((CEnhancedTextBox)htControls["__io_first"]).Text = var__io_c;
 }
-var__io_cls1 = var__io_cc;
+var__io_timersub = var__io_cc;
 if (cPPC.ToLower(cul) == "true") {
 ((CEnhancedTimer)htControls["__io_go"]).Enabled = bool.Parse("true".ToLower(cul));
 }
@@ -1281,12 +1281,12 @@ return "";
 private string __io_donereading(string var__io_c)
 {
 try {
-var__io_ls = var__io_controlchars;
+var__io_savedcontrolchars = var__io_controlchars;
 var__io_controlchars = "true";
 var__io_spch = "false";
 __io_inputcharacter("NextSub");
 var__io_lastsub = var__io_c;
-var__io_dr = "true";
+var__io_readingdone = "true";
 return "";
 } catch (Exception err) {
 ShowError(err, "__io_donereading");
@@ -1483,7 +1483,7 @@ if ((LCompareEqual(var__io_i, "0")) || (LCompareEqual(var__io_c, ""))) {
 return "";
 }
 ((CEnhancedTimer)htControls["__io_go"]).Interval = ((int)((var__io_i == "" ? 0 : double.Parse(var__io_i, cul)) * 1000));
-var__io_cls1 = var__io_c;
+var__io_timersub = var__io_c;
 ((CEnhancedTimer)htControls["__io_go"]).Enabled = bool.Parse("true".ToLower(cul));
 return "";
 }
@@ -1496,7 +1496,7 @@ return "";
 if ((LCompareEqual(var__io_i, "0")) || (LCompareEqual(var__io_c, ""))) {
 return "";
 }
-var__io_cls1 = var__io_c;
+var__io_timersub = var__io_c;
 ((CEnhancedTimer)htControls["__io_go"]).Interval = ((int)((var__io_i == "" ? 0 : double.Parse(var__io_i, cul)) * 1000));
 ((CEnhancedTimer)htControls["__io_go"]).Enabled = bool.Parse("true".ToLower(cul));
 return "";
@@ -1682,35 +1682,35 @@ if (!settingsFailed) {
 CEnhDummy = 1;
 ((CEnhancedTextBox)htControls["__io_first"]).Text = "";
 if (LCompareEqual(var__io_j, "cancel")) {
-var__io_seing = "0";
-((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voice = ((int)(var__io_ov == "" ? 0 : double.Parse(var__io_ov, cul)));
-var__io_input = var__io_ip;
-((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SpeechRate = ((int)(var__io_os == "" ? 0 : double.Parse(var__io_os, cul)));
+var__io_settingsstep = "0";
+((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voice = ((int)(var__io_savedvoice == "" ? 0 : double.Parse(var__io_savedvoice, cul)));
+var__io_input = var__io_savedinput;
+((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SpeechRate = ((int)(var__io_savedrate == "" ? 0 : double.Parse(var__io_savedrate, cul)));
 ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SaySync("cancelled. You are back inside the application. " + var__io_lastext);
 return "";
 }
-if (LCompareEqual(var__io_seing, "0")) {
-var__io_ov = ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voice.ToString(cul);
-var__io_os = ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SpeechRate.ToString(cul);
-var__io_seing = "1";
-var__io_k = "2";
+if (LCompareEqual(var__io_settingsstep, "0")) {
+var__io_savedvoice = ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voice.ToString(cul);
+var__io_savedrate = ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SpeechRate.ToString(cul);
+var__io_settingsstep = "1";
+var__io_inputmode = "2";
 ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SaySync("speech settings menu, select from: 1, select a new voice, 2, change speech rate, 3, save and exit, or 4, cancel.");
 return "";
 }
-if (LCompareEqual(var__io_seing, "1")) {
+if (LCompareEqual(var__io_settingsstep, "1")) {
 if (((var__io_j == "" ? 0 : double.Parse(var__io_j, cul)) > 3) || ((var__io_j == "" ? 0 : double.Parse(var__io_j, cul)) < 1)) {
 __io_speechsettings("cancel");
 return "";
 }
 if (LCompareEqual(var__io_j, "2")) {
 var__io_input = "true";
-var__io_seing = "3";
+var__io_settingsstep = "3";
 ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SaySync("How fast do you want the speech rate? Enter a number between 1 and 20. For the default speed, enter 10 as your choice.");
 return "";
 }
 if (LCompareEqual(var__io_j, "3")) {
-var__io_seing = "0";
-var__io_input = var__io_ip;
+var__io_settingsstep = "0";
+var__io_input = var__io_savedinput;
 StreamWriter CEnh_s_io_aa = new CStreamWriter(Path.Combine(b4pdir, "SpeechSettings.bsf"), false, Encoding.UTF8);
 htStreams.Add("_io_aa", CEnh_s_io_aa);
 ((StreamWriter)htStreams["_io_aa"]).WriteLine(((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voice.ToString(cul) + "\r\n" + ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SpeechRate.ToString(cul));
@@ -1724,12 +1724,12 @@ return "";
 }
 if (LCompareEqual(var__io_j, "1")) {
 if (((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voices == 1) {
-var__io_seing = "0";
-var__io_input = var__io_ip;
+var__io_settingsstep = "0";
+var__io_input = var__io_savedinput;
 ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SaySync("This option isn't available at this time because you have no voices to choose from. " + var__io_lastext);
 return "";
 }
-var__io_seing = "2";
+var__io_settingsstep = "2";
 var__io_input = "true";
 ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SaySync("Select from one of " + ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voices.ToString(cul) + " voices.");
 CEnhLocalRestore0 = "0";
@@ -1749,13 +1749,13 @@ return "";
 }
 CEnhLocalRestore0 = (counter + 1).ToString(cul);
 }
-((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voice = ((int)(var__io_ov == "" ? 0 : double.Parse(var__io_ov, cul)));
+((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voice = ((int)(var__io_savedvoice == "" ? 0 : double.Parse(var__io_savedvoice, cul)));
 ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SaySync("please select by number, or press space to cancel.");
 return "";
 }}
-if (LCompareEqual(var__io_seing, "3")) {
-var__io_input = var__io_ip;
-var__io_seing = "0";
+if (LCompareEqual(var__io_settingsstep, "3")) {
+var__io_input = var__io_savedinput;
+var__io_settingsstep = "0";
 if (((var__io_j == "" ? 0 : double.Parse(var__io_j, cul)) < 1) || ((var__io_j == "" ? 0 : double.Parse(var__io_j, cul)) > 20)) {
 __io_speechsettings("cancel");
 return "";
@@ -1764,19 +1764,19 @@ return "";
 ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SaySync(var__io_lastext);
 return "";
 }
-if (LCompareEqual(var__io_seing, "2")) {
+if (LCompareEqual(var__io_settingsstep, "2")) {
 if (((var__io_j == "" ? 0 : double.Parse(var__io_j, cul)) < 0) || ((var__io_j == "" ? 0 : double.Parse(var__io_j, cul)) > ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voices)) {
 __io_speechsettings("cancel");
 return "";
 }
 if (LCompareEqual(var__io_j, "0")) {
-var__io_seing = "1";
+var__io_settingsstep = "1";
 __io_speechsettings("1");
 return "";
 }
 ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voice = ((int)((var__io_j == "" ? 0 : double.Parse(var__io_j, cul)) - 1));
-var__io_input = var__io_ip;
-var__io_seing = "0";
+var__io_input = var__io_savedinput;
+var__io_settingsstep = "0";
 ((CEnhancedTextBox)htControls["__io_first"]).Text = "";
 ((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).SaySync(((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).VoiceName(((SpeechLibDesktop.SpeechLibDesktop)htControls["__io_spl"]).Voice) + " is selected. " + var__io_lastext);
 return "";
