@@ -114,8 +114,8 @@ namespace Dbasic
         private string var__updater_onlycheck = "";
         private string var__updater_upd = "";
         private string var__emailer_usertext = "";
-        private string var__emailer_s = "";
-        private string var__emailer_cm = "";
+        private string var__emailer_askingname = "";
+        private string var__emailer_keepopen = "";
         private string var__emailer_textname = "";
         private string var__main_liquid = "";
         private string var__main_man2 = "";
@@ -435,8 +435,8 @@ __updater_featurese.GotFocus += new EventHandler(CEnhancedObject.MetapelEruim);
 var__emailer_textname = "";
 __emailer_textbox2.Text = "";
 var__emailer_usertext = "";
-var__emailer_s = "false";
-var__emailer_cm = "true";
+var__emailer_askingname = "false";
+var__emailer_keepopen = "true";
 __emailer_textbox1.Height = 90;
 __emailer_textbox2.Height = 90;
 __emailer_textbox1.Left = 40;
@@ -501,7 +501,7 @@ return "";
 private string __emailer_cancelmessage_click()
 {
 try {
-var__emailer_cm = "false";
+var__emailer_keepopen = "false";
 ((CEnhancedForm)htControls["__emailer_form1"]).close();
 return "";
 } catch (Exception err) {
@@ -735,8 +735,8 @@ if (((CEnhancedTextBox)htControls["__emailer_textbox2"]).Text.Length < 10 && ((C
 MessageBox.Show("The message has to be at least ten characters or more! Either type in an appropriate message, or activate the CANCEL option to abort and return to the program.", "Invalid Input", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 return "";
 }
-if (var__emailer_s.ToLower(cul) != "true" && LCompareEqual(var__emailer_textname, "")) {
-var__emailer_s = "true";
+if (var__emailer_askingname.ToLower(cul) != "true" && LCompareEqual(var__emailer_textname, "")) {
+var__emailer_askingname = "true";
 ((CEnhancedTextBox)htControls["__emailer_textbox1"]).Text = "Please enter your first and last name, then activate the SEND option again.";
 var__emailer_usertext = ((CEnhancedTextBox)htControls["__emailer_textbox2"]).Text;
 ((CEnhancedTextBox)htControls["__emailer_textbox2"]).Text = "";
@@ -751,12 +751,12 @@ MessageBox.Show("Please enter your first and last name separated by a space then
 ((CEnhancedTextBox)htControls["__emailer_textbox2"]).Focus();
 return "";
 }
-var__emailer_s = "false";
-var__emailer_cm = "false";
+var__emailer_askingname = "false";
+var__emailer_keepopen = "false";
 var__emailer_textname = ((CEnhancedTextBox)htControls["__emailer_textbox2"]).Text;
 }
 else {
-var__emailer_cm = "false";
+var__emailer_keepopen = "false";
 var__emailer_usertext = ((CEnhancedTextBox)htControls["__emailer_textbox2"]).Text;
 }
 ((CEnhancedTextBox)htControls["__emailer_textbox2"]).multiline = bool.Parse("true".ToLower(cul));
@@ -1196,7 +1196,7 @@ return "";
 private string __emailer_writemessage()
 {
 try {
-var__emailer_s = "false";
+var__emailer_askingname = "false";
 ((CEnhancedForm)htControls["__emailer_form1"]).show();
 ((CEnhancedTextBox)htControls["__emailer_textbox1"]).Focus();
 return "";
@@ -1450,10 +1450,10 @@ return "";
 private string __emailer_form1_close()
 {
 try {
-if (var__emailer_cm.ToLower(cul) == "true") {
+if (var__emailer_keepopen.ToLower(cul) == "true") {
 ((CEnhancedForm)htControls["__emailer_form1"]).cancelClose = true;
 }
-var__emailer_cm = "true";
+var__emailer_keepopen = "true";
 ((CEnhancedTextBox)htControls["__emailer_textbox2"]).Text = "";
 return "";
 } catch (Exception err) {
@@ -1830,7 +1830,7 @@ string CEnhLocalRestore2 = "";
 string CEnhLocalRestore3 = "";
 int CEnhDummy = 0;
 try {
-bool announcementsDone = false;
+bool announcementsFailed = false;
 if (err__updater_check > 0) {
 CEnhLocalRestore3 = localVars[3];
 CEnhLocalRestore2 = localVars[2];
@@ -1838,14 +1838,14 @@ CEnhLocalRestore1 = localVars[1];
 CEnhLocalRestore0 = localVars[0];
 if (err__updater_check == 1) {
 err__updater_check = 0;
-announcementsDone = true;
+announcementsFailed = true;
 }
 else if (err__updater_check == 2) {
 err__updater_check = 0;
 return "false";
 }
 }
-if (!announcementsDone) {
+if (!announcementsFailed) {
 if (LCompareEqual(var__updater_upd, "") || LCompareEqual(var__updater_myappname, "") || LCompareEqual(var__updater_myappexe, "") || LCompareEqual(var__updater_pversion, "")) {
 MessageBox.Show("Please fill out variables upd, MyAppExe, MyAppName, and pversion.", "", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 if (mainForm != null)
